@@ -1,0 +1,349 @@
+using UnityEngine;
+
+public class controlador23 : MonoBehaviour {
+
+	private GameObject positionenemy;
+	private int vida=1000;
+	private GameObject poder1;
+	private GameObject kamejaki;
+	private GameObject especialki;
+	private GameObject psespada;
+	private GameObject psespada2;
+	public static float y;
+	private float xg;
+	private float dx;
+	private float Tiempo;
+	public GameObject egolper;
+	public GameObject egolperbase;
+	public GameObject sespada;
+	public GameObject sespada2;
+	private GameObject egolpe;
+	public GameObject balla;
+	public GameObject botonenergia;
+	public GameObject especiales;
+	public GameObject kamejaes;
+	public GameObject botoncubrir;
+	public GameObject botoncaminar;
+	public GameObject botonatras;
+	public GameObject bpatadaabajo;
+	public GameObject botonbloquear;
+	public GameObject botonpuño;
+	public GameObject botonataquee;
+	public GameObject botonpoder;
+	public GameObject poderk;
+	public GameObject poderbase;
+	private BoxCollider2D presionoenergia;
+	private BoxCollider2D presionocubrir;
+	private BoxCollider2D presionocaminar;
+	private BoxCollider2D presionosaltar;
+	private BoxCollider2D presionoatras;
+	private BoxCollider2D presionopatadabajo;
+	private BoxCollider2D presionobloquear;
+	private BoxCollider2D presionopuño;
+	private BoxCollider2D presionoataquee;
+	private BoxCollider2D presionopoder;
+	private bool espadaefecto;
+	public static bool golpe;
+	public static bool patadaabajo;
+	private Animator animacion;
+	private bool cubrir;
+	public static bool salto;
+	public static bool cubrio;
+	public static bool especial;
+	public static bool golpeadopoder;
+	public static bool kameja;
+	public static bool caido;
+	public static bool victoria;
+	private float Tiempo3;
+	public static bool golpesimple;
+	private bool golpeefecto;
+	private bool golpedestruido;
+	private float Tiempo1;
+	public static bool kameja1;
+	private bool tocada;
+	private bool animapatada;
+	private float tiempopatada;
+	private bool animacaido;
+	private float tiempocaido;
+	private bool vaespecial;
+	private float tiempoespe;
+	public static float x=0;
+	// Use this for initialization
+	void Start () {
+		vida = 700;
+		presionocubrir = botoncubrir.GetComponent<BoxCollider2D> ();
+		presionocaminar = botoncaminar.GetComponent<BoxCollider2D> ();
+		presionoatras = botonatras.GetComponent<BoxCollider2D> ();
+		presionopatadabajo = bpatadaabajo.GetComponent<BoxCollider2D> ();
+		presionobloquear = botonbloquear.GetComponent<BoxCollider2D> ();
+		presionopuño = botonpuño.GetComponent<BoxCollider2D> ();
+		presionoataquee= botonataquee.GetComponent<BoxCollider2D> ();
+		presionopoder = botonpoder.GetComponent<BoxCollider2D> ();
+		presionoenergia = botonenergia.GetComponent<BoxCollider2D> ();
+		positionenemy = GameObject.Find ("enemy");
+		animacion = GetComponent<Animator> ();
+		animacion.SetBool ("nuevo", true);
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.position = new Vector3 (transform.position.x, -1.6f, 0);
+		
+		
+		// ANIMACIONS
+		
+		if (vaespecial) {
+			tiempoespe = tiempoespe + 1 * Time.deltaTime;
+			if (tiempoespe > 1) {
+				especial = true;
+				vaespecial = false;
+				tiempoespe = 0;
+			}
+		}
+		
+		if (animacaido) {
+			tiempocaido = tiempocaido + 1 * Time.deltaTime;
+			if (tiempocaido > 1.5f) {
+				animacaido = false;
+				tiempocaido = 0;
+			}
+		}
+		
+		if (animapatada) {
+			tiempopatada = tiempopatada + 1 * Time.deltaTime;
+			if (tiempopatada > 0.5f) {
+				patadaabajo = true;
+				tiempopatada = 0;
+				animapatada = false;
+			}
+			// COMBO PATEA
+			if (espadaefecto) {
+				Destroy (psespada);
+				espadaefecto=false;
+			}
+		}
+		
+		Tiempo1 = Tiempo1 + 1 * Time.deltaTime;
+		if (Tiempo1 > 0.2){
+			if (!golpedestruido) {
+				Destroy (egolpe);
+				golpedestruido = true;
+				golpeefecto=false;
+			}
+
+			animacion.SetBool ("patada", false);
+			animacion.SetBool ("evento", false);
+			animacion.SetBool ("camina", false);
+			animacion.SetBool ("birncar", false);
+			animacion.SetBool ("atras", false);
+			animacion.SetBool ("patadaabajo", false);
+			animacion.SetBool ("cubrir", false);
+			animacion.SetBool ("puño", false);
+			animacion.SetBool ("especial", false);
+			animacion.SetBool ("kameja", false);
+			animacion.SetBool ("golpeado", false);
+			animacion.SetBool ("noqueado", false);
+			
+			tocada=false;
+			Tiempo1 = 0;
+			
+		}
+		if (vida > 0) {
+			if (victoria == false) {
+				x = transform.position.x;
+				y = transform.position.y;
+				xg = positionenemy.transform.position.x; 
+				dx = xg - x;
+				if (x > xg - 0.5f) {
+					transform.position = new Vector3 (transform.position.x - 0.5f, transform.position.y, 0);
+				}
+				if (x < -6) {
+					transform.position = new Vector3 (-5, transform.position.y, 0);
+				}
+				
+				tocandopantalla ();
+				if (golpeadopoder && cubrio==false) {
+					animacion.SetBool ("golpeado", true);
+					golpeadopoder = false;
+					vida = vida - 5;
+					vidacontroles.cadena = vida;
+				}
+				if (caido && cubrio==false) {
+					animacion.SetBool ("noqueado", true);
+					animacaido = true;
+					vida = vida - 7;
+					vidacontroles.cadena = vida;
+					caido = false;
+					if (golpeefecto == false) {
+						egolpe = (GameObject)Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
+						golpeefecto = true;
+						golpedestruido = false;				
+						
+					}
+				}
+				if (golpesimple && cubrio==false) {
+					animacion.SetBool ("golpeado", true);
+					vida = vida - 3;
+					vidacontroles.cadena = vida;
+					caido = false;
+					golpesimple = false;
+					if (golpeefecto == false) {
+						egolpe = (GameObject)Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
+						golpeefecto = true;
+						golpedestruido = false;
+					}
+				}
+				Tiempo = Tiempo + 1 * Time.deltaTime;
+				if (Tiempo >= 1) {
+					Tiempo = 0;
+					golpe = false;
+					patadaabajo = false;
+					cubrir = false;
+					kameja1 = false;
+					especial = false;
+					cubrio = false;
+					salto = false;
+					golpesimple = false;
+				}
+			} else {
+				animacion.SetBool ("patada", false);
+				animacion.SetBool ("evento", false);
+				animacion.SetBool ("camina", false);
+				animacion.SetBool ("brincar", false);
+				animacion.SetBool ("atras", false);
+				animacion.SetBool ("patadaabajo", false);
+				animacion.SetBool ("cubrir", false);
+				animacion.SetBool ("puño", false);
+				animacion.SetBool ("especial", false);
+				animacion.SetBool ("kameja", false);
+				animacion.SetBool ("golpeado", false);
+				animacion.SetBool ("noqueado", false);
+				animacion.SetBool ("win", true);
+			}
+		} else {
+			animacion.SetBool ("patada", false);
+			animacion.SetBool ("evento", false);
+			animacion.SetBool ("camina", false);
+			animacion.SetBool ("brincar", false);
+			animacion.SetBool ("atras", false);
+			animacion.SetBool ("patadaabajo", false);
+			animacion.SetBool ("cubrir", false);
+			animacion.SetBool ("puño", false);
+			animacion.SetBool ("especial", false);
+			animacion.SetBool ("kameja", false);
+			animacion.SetBool ("golpeado", false);
+			animacion.SetBool ("noqueado", false);
+			animacion.SetBool ("mareado", true);
+			enemy23.victoria = true;
+			Tiempo3 = Tiempo3 + 1 * Time.deltaTime;
+			if (Tiempo3 > 5) {
+				Application.LoadLevel (2);
+			}
+		}
+		
+	}
+	
+	public void tocandopantalla() {
+		if (tocada==false) {
+			var iCount123 = 0;
+			foreach (Touch touch in Input.touches) {
+				
+				if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled) {
+					iCount123++;
+				}
+			}
+			if (iCount123 > 0 || Input.GetMouseButtonDown (0)) {
+				
+				Vector3 touchPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+				
+				// Creamos un vector 2D en base a la posición del touch
+				Vector2 touchPos2D = new Vector2 (touchPos.x, touchPos.y);
+				bool tc = presionocubrir.OverlapPoint (touchPos2D);
+				bool tc1 = presionocaminar.OverlapPoint (touchPos2D);
+				bool tc2 = presionoatras.OverlapPoint (touchPos2D);
+				bool tc3 = presionopatadabajo.OverlapPoint (touchPos2D);
+				bool tc4 = presionobloquear.OverlapPoint (touchPos2D);
+				bool tc5 = presionopuño.OverlapPoint (touchPos2D);
+				bool tc6 = presionoataquee.OverlapPoint (touchPos2D);
+				bool tc7 = presionopoder.OverlapPoint (touchPos2D);
+				bool tc8 = presionoenergia.OverlapPoint (touchPos2D);
+				// Y comprobamos si el cuadrilátero contiene la posición del touch utilizando el método OverlapPoint
+				if (tc8) {
+					kamejaki = (GameObject)Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation);
+					
+					
+				}
+				if (tc) {
+					
+					if (golpe == false && animacaido == false) {
+						animacion.SetBool ("patada", true);
+						golpe = true;
+						
+						
+					}
+					if (espadaefecto == false) {
+						psespada = (GameObject)Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
+						espadaefecto = true;
+					}
+					
+				}
+				
+				if (tc1) {
+					
+					animacion.SetBool ("camina", true);
+					
+				}
+				
+				if (tc2) {
+					animacion.SetBool ("atras", true);
+					if (x < -6) {
+						transform.position = new Vector3 (-6, transform.position.y, 0);
+					}
+				}
+				
+				if (tc3 && animacaido == false && patadaabajo == false) {
+					animacion.SetBool ("patadaabajo", true);
+					patadaabajo = true;
+					if (espadaefecto == false) {
+						psespada = (GameObject)Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
+						espadaefecto = true;
+					}
+				}
+				
+				if (tc4) {
+					animacion.SetBool ("cubrir", true);
+					cubrir = true;
+					cubrio = true;
+				}
+				
+				if (tc5 && animacaido == false) {
+					if (golpe == false) {
+						animacion.SetBool ("puño", true);
+						animapatada = true;
+					}
+					if (espadaefecto == false) {
+						psespada = (GameObject)Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
+						espadaefecto = true;
+					}
+				}
+				
+				if (tc6 && animacaido == false && golpe == false) {
+					animacion.SetBool ("especial", true);
+					especialki = (GameObject)Instantiate (especiales, new Vector3 (xg, transform.position.y + 5, 0), poderbase.transform.rotation);
+					vaespecial = true;
+				}
+				
+				if (tc7 && animacaido == false && kameja1 == false) {
+					animacion.SetBool ("kameja", true);
+					kameja1 = true;
+					kamejaki = (GameObject)Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation);
+					poder1 = (GameObject)Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation);
+					poder1.rigidbody2D.AddForce (new Vector2 (500, 0));
+				}
+			}
+			tocada = true;
+		}
+		
+	}
+}

@@ -1,0 +1,295 @@
+using UnityEngine;
+
+public class enemy51 : MonoBehaviour {
+	Animator animacion;
+	public static float x = 0;
+	public static float y;
+	GameObject positionenemy;
+	GameObject golper;
+	GameObject podert1;
+	GameObject especialef;
+	GameObject kamejaef;
+	GameObject especialef2;
+	public GameObject golpe;
+	public GameObject golpebase;
+	public GameObject podertbase;
+	public GameObject podert;
+	public GameObject efectoespecial;
+	public GameObject efectokameja;
+	public GameObject efectoespecial2;
+	private float xg;
+	private float dx;
+	private float Tiempo;
+	private float Tiempo1;
+	private float Tiempo3;
+	bool golpedestruido=true;
+	bool golpeefecto; 
+	public static bool golpeadopoder; 
+	private float accion;
+	public static bool salto; 
+	public static bool cubrio;
+	private float accion2;
+	private float accion3;
+	private float accion4;
+	private float Tiempo2;
+	public static bool ataque;
+	bool kameja=true;
+	bool adelante;
+	bool limite;
+	public static bool patadaabajo;
+	public static bool victoria;
+	bool vaatras;
+	float tiempoatras;
+	bool concaido;
+	float tiempocaido;
+	float trespecial;
+	int vida=10000;
+	bool terminado = true;
+	// Use this for initialization
+	void Start () {
+		animacion = GetComponent <Animator> ();
+		positionenemy = GameObject.Find ("golem");	
+		vida = 1800;
+		animacion.SetBool ("nuevo",true);
+	}
+	// Update is called once per frame
+	void Update () {
+
+		transform.position = new Vector3 (transform.position.x,-0.79f,0f);
+		
+		if (vida > 0) {
+			if (!victoria) {
+
+				if(x < xg+2){
+					limite=true;
+					animacion.SetBool ("camina",false);
+				}else{
+					limite=false;
+				}
+				if(x < xg+1){
+					transform.position = new Vector3 (transform.position.x+1,transform.position.y,0);
+					limite=true;
+				}
+
+				if(controlador51.kameja){
+					accion = Random.value;
+					if(accion < 0.3f ){
+						animacion.SetBool ("cubrir", true);
+						cubrio = true;					
+						controlador51.kameja = false;
+					}
+					if(accion >= 0.4f && accion < 0.8f){
+						animacion.SetBool ("brincar",true);
+						cubrio = true;
+						controlador51.kameja = false;
+					}
+					if(accion >= 0.8f && accion < 0.9f && !kameja){
+						animacion.SetBool ("kameja",true);
+						kameja=true;
+						podert1= (GameObject) Instantiate (podert, new Vector3(transform.position.x-1,transform.position.y+2,0), podertbase.transform.rotation);
+						kamejaef = (GameObject) Instantiate(efectokameja, new Vector3(transform.position.x,transform.position.y,0), golpebase.transform.rotation);
+						podert1.rigidbody2D.AddForce(new Vector2(-500,0));
+						controlador51.kameja = false;
+					}
+				}
+
+				if (concaido) {
+					tiempocaido=tiempocaido+1*Time.deltaTime;
+					if(tiempocaido > 0.8f){
+						controlador51.caido = true;
+						concaido=false;
+						tiempocaido=0;
+					}
+				}
+
+				if(golpeadopoder){
+					golpeadopoder=false;
+					animacion.SetBool ("golpeado",true);
+					vida = vida-20;
+					vidaenemy.cadena=vida;
+				}
+				
+				tiempoatras=tiempoatras+1*Time.deltaTime;
+				if (tiempoatras > 1) {
+					
+					vaatras=false;
+				}
+				Tiempo1=Tiempo1+1*Time.deltaTime;
+				if(Tiempo1 > 0.5f){
+					if(!golpedestruido){
+						Destroy (golper);
+						golpedestruido = true;
+						golpeefecto=false;
+					}
+					Tiempo1=0;
+				}
+				Tiempo2=Tiempo2+1*Time.deltaTime;
+				if(Tiempo2 >= 0.2f && Tiempo2 < 2f){
+					animacion.SetBool ("patada",false);
+					animacion.SetBool ("noqueado",false);
+					animacion.SetBool ("golpeado",false);
+					animacion.SetBool ("brincar",false);
+					animacion.SetBool ("cubrir",false);
+					animacion.SetBool ("kameja",false);
+					animacion.SetBool ("especial",false);
+					animacion.SetBool ("patada",false);
+					animacion.SetBool ("puño",false);
+					animacion.SetBool ("patadaabajo",false);
+					animacion.SetBool ("atras",false);
+					cubrio=false;
+					ataque = false;
+					Tiempo2=0;
+				}
+				
+				Tiempo=Tiempo+1*Time.deltaTime;
+				if(Tiempo >= 1){
+					terminado = true;
+					Tiempo = 0;
+					kameja=false;
+					salto=false;
+					adelante=false;
+					
+				}
+				x = transform.position.x;
+				y = transform.position.y;
+				if(x > 6){
+					transform.position= new Vector3 (6,transform.position.y,0);
+				}
+				xg =  positionenemy.transform.position.x;
+				dx = x - xg;
+				if (dx < 4f && terminado && !vaatras) {
+					terminado = false;
+					if (!controlador51.especial) {
+						accion3 = Random.value;
+						
+						if (accion3 <= 0.2) {
+							animacion.SetBool ("atras", true);
+						}
+						if (accion3 > 0.2 && accion3 <= 0.4) {
+							animacion.SetBool ("especial", true);
+							concaido = true;
+							kamejaef = (GameObject) Instantiate(efectokameja, new Vector3(transform.position.x,transform.position.y,0), golpebase.transform.rotation);
+							especialef = (GameObject) Instantiate(efectoespecial, new Vector3(transform.position.x-2,transform.position.y+7,-6), golpebase.transform.rotation);
+							especialef2 = (GameObject) Instantiate(efectoespecial2, new Vector3(transform.position.x-2,transform.position.y+7,-6), golpebase.transform.rotation);
+						}
+						if (accion3 > 0.4 && accion3 <= 0.5) {
+							animacion.SetBool ("patadaabajo", true);
+							ataque=true;
+							controlador51.golpesimple=true;
+						}
+						if (accion3 > 0.5 && accion3 <= 0.6) {
+							animacion.SetBool ("especial", true);
+							concaido = true;
+							kamejaef = (GameObject) Instantiate(efectokameja, new Vector3(transform.position.x,transform.position.y,0), golpebase.transform.rotation);
+							especialef = (GameObject) Instantiate(efectoespecial, new Vector3(transform.position.x-2,transform.position.y,-6), golpebase.transform.rotation);
+						}
+						if (accion3 > 0.6 && accion3 <= 0.7) {
+							animacion.SetBool ("puño", true);
+							ataque=true;
+							controlador51.golpesimple=true;
+						}
+						if (accion3 > 0.7 && accion3 <= 0.8) {
+							animacion.SetBool ("patada", true);
+							ataque=true;
+						}
+						if (accion3 > 0.8 && accion3 <= 0.9) {
+							animacion.SetBool ("cubrir",true);
+							cubrio=true;
+						}
+						if (accion3 > 0.9 && accion3 <= 1.0) {
+							animacion.SetBool ("patada", true);
+							ataque=true;
+						}
+					}
+				}
+				if (dx > 4f && !vaatras) {
+					accion4 = Random.value;
+					if (accion4  < 0.4f && !kameja && !limite) {
+						animacion.SetBool ("camina",true);
+						adelante=true;
+					}
+					if(accion4 >= 0.4 && accion4 < 0.7f){
+						animacion.SetBool ("camina",false);
+						animacion.SetBool ("kameja",false);
+					}
+					if(accion4 >= 0.7 && accion4 <= 0.9f && !kameja && !adelante){
+						animacion.SetBool ("kameja",true);
+						kameja=true;
+						kamejaef = (GameObject) Instantiate(efectokameja, new Vector3(transform.position.x,transform.position.y,0), golpebase.transform.rotation);
+						podert1= (GameObject) Instantiate (podert, new Vector3(transform.position.x-1,transform.position.y+2,0), podertbase.transform.rotation);
+						podert1.rigidbody2D.AddForce(new Vector2(-500,0));
+					}
+				}
+				if (dx < 3f && controlador51.especial && !cubrio) {
+					animacion.SetBool ("noqueado", true);
+					controlador51.especial = false;
+					vida = vida-2;
+					vidaenemy.cadena=vida;
+					if(!golpeefecto){
+						golper = (GameObject) Instantiate (golpe, new Vector3(transform.position.x,transform.position.y+2,-4), golpebase.transform.rotation);
+						golpeefecto=true;
+						golpedestruido = false;
+					}
+				}
+				if (dx < 2f && controlador51.golpe) {
+					if(!cubrio){
+						animacion.SetBool ("golpeado", true);
+						vida = vida-1;
+						vidaenemy.cadena=vida;
+					}
+					if(!golpeefecto){
+						golper = (GameObject) Instantiate (golpe, new Vector3(transform.position.x,transform.position.y+2,-4), golpebase.transform.rotation);
+						golpeefecto=true;
+						golpedestruido = false;
+					}
+					controlador51.golpe=false;
+				}
+				if (dx < 2f && controlador51.patadaabajo && !cubrio) {
+					animacion.SetBool ("golpeado", true);
+					vida = vida-6;
+					vidaenemy.cadena=vida;
+					controlador51.patadaabajo = false;
+					if(!golpeefecto){
+						golper = (GameObject) Instantiate (golpe, new Vector3(transform.position.x,transform.position.y+2,-4), golpebase.transform.rotation);
+						golpeefecto=true;
+						golpedestruido = false;
+					}
+				}
+			}
+			else{
+				animacion.SetBool ("patada",false);
+				animacion.SetBool ("noqueado",false);
+				animacion.SetBool ("golpeado",false);
+				animacion.SetBool ("brincar",false);
+				animacion.SetBool ("cubrir",false);
+				animacion.SetBool ("kameja",false);
+				animacion.SetBool ("especial",false);
+				animacion.SetBool ("patada",false);
+				animacion.SetBool ("puño",false);
+				animacion.SetBool ("patadaabajo",false);
+				animacion.SetBool ("atras",false);
+				animacion.SetBool ("win",true);
+			}
+		} 
+		else {
+			animacion.SetBool ("patada",false);
+			animacion.SetBool ("noqueado",false);
+			animacion.SetBool ("golpeado",false);
+			animacion.SetBool ("brincar",false);
+			animacion.SetBool ("cubrir",false);
+			animacion.SetBool ("kameja",false);
+			animacion.SetBool ("especial",false);
+			animacion.SetBool ("patada",false);
+			animacion.SetBool ("puño",false);
+			animacion.SetBool ("patadaabajo",false);
+			animacion.SetBool ("atras",false);
+			animacion.SetBool ("mareado",true);
+			controlador51.victoria=true;
+			Tiempo3=Tiempo3+1*Time.deltaTime;
+			if(Tiempo3 > 5){
+				Application.LoadLevel(3);
+			}
+		}
+
+	}
+}

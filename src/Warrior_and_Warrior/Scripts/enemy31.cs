@@ -1,0 +1,452 @@
+using UnityEngine;
+
+public class enemy31 : MonoBehaviour {
+	Animator animacion;
+	GameObject positionenemy;
+	GameObject golper;
+	GameObject podert1;
+	GameObject especialef;
+	GameObject kamejaef;
+	GameObject especialef2;
+	public GameObject golpe;
+	public GameObject golpebase;
+	public GameObject podertbase;
+	public GameObject podert;
+	public GameObject efectoespecial;
+	public GameObject efectokameja;
+	public GameObject efectoespecial2;
+	public static float y;
+	public static float x=0;
+	float xg;
+	float dx;
+	float Tiempo;
+	bool golpedestruido=true;
+	float Tiempo1;
+	bool golpeefecto;
+	public static bool golpeadopoder;
+	float accion;
+	bool kameja=true;
+	public static bool salto;
+	public static bool cubrio;
+	float accion2;
+	float accion3;
+	float accion4;
+	float Tiempo2;
+	public static bool ataque;
+	bool adelante;
+	bool limite;
+	public static bool patadaabajo;
+	public static bool victoria;
+	bool vaatras;
+	float tiempoatras;
+	bool concaido;
+	float tiempocaido;
+	int vida=10000;
+	bool terminado=true;
+	float Tiempo3;
+	float trespecial;
+
+	
+	
+	// Use this for initialization
+	void Start () {
+		animacion=GetComponent<Animator>();
+		positionenemy=GameObject.Find("vampiro");
+		vida=1000;
+		animacion.SetBool("nuevo",true);
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	transform.position=new Vector3(transform.position.x,-0.79f,0f);
+		if (vida>0)
+		{
+			if(victoria==false)
+			{
+				
+				
+				if (x<xg+2)
+				{
+					limite=true;
+					animacion.SetBool("camina",false);
+				}
+				else
+				{
+					limite=false;
+				}
+				
+				if(x<xg+1)
+				{
+					transform.position=new Vector3(transform.position.x+1f,transform.position.y,0);
+					
+					limite=true;
+					
+				}
+				if (controlador31.kameja==true)
+				{
+					
+					accion=Random.value;
+					if (accion<0.3f)
+					{
+						animacion.SetBool("cubrir",true);
+						cubrio=true;
+						controlador31.kameja=false;
+					}
+					
+					
+					
+					if (accion>=0.4f&& accion<0.8f)
+					{
+						animacion.SetBool("brincar",true);
+						cubrio=true;
+						controlador31.kameja=false;
+					}
+					
+					
+					if (accion>=0.8f&& accion<0.9f && kameja==false)
+					{
+						animacion.SetBool("kameja",true);
+						kameja=true;
+						
+						podert1=(GameObject)Instantiate(podert,new Vector3(transform.position.x-1f,transform.position.y+2.0f,0f),podertbase.transform.rotation);
+						kamejaef=(GameObject)Instantiate(efectokameja,new Vector3(transform.position.x,transform.position.y,0f),golpebase.transform.rotation);	
+						podert1.rigidbody2D.AddForce (new Vector2(-500f,0));
+						controlador31.kameja=false;
+					}
+					
+					
+					
+				}
+				
+			
+				
+				if (concaido==true)
+				{
+					tiempocaido=tiempocaido+1*Time.deltaTime;
+					if (tiempocaido>0.8f)
+					{
+						controlador31.caido=true;
+						concaido=false;
+						tiempocaido=0f;
+					}
+				}
+				
+				
+				if(golpeadopoder==true)
+				{
+					golpeadopoder=false;
+					animacion.SetBool("golpeado",true);
+					vida=vida-20;
+				    vidaenemy.cadena=vida;
+				}
+				
+				tiempoatras=tiempoatras+1*Time.deltaTime;
+				if(tiempoatras>1f)
+				{
+			
+					vaatras=false;
+				}
+				
+				Tiempo1=Tiempo1+1*Time.deltaTime;
+				if (Tiempo1>0.5f)
+				{
+					if (golpedestruido==false)
+					{
+						Destroy(golper);
+						golpedestruido=true;
+						golpeefecto=false;
+					}
+					
+					Tiempo1=0;
+				}
+				
+				
+				Tiempo2=Tiempo2+1*Time.deltaTime;
+				if (Tiempo2>=0.2f && Tiempo2<2f)
+				{
+					animacion.SetBool("patada",false);
+					animacion.SetBool("noqueado",false);
+					animacion.SetBool("golpeado",false);
+					animacion.SetBool("brincar",false);
+					animacion.SetBool("cubrir",false);
+					animacion.SetBool("kameja",false);
+					animacion.SetBool("especial",false);
+					animacion.SetBool("patada",false);
+					animacion.SetBool("puño",false);
+					animacion.SetBool("patadaabajo",false);
+					animacion.SetBool("atras",false);
+					cubrio=false;
+					ataque=false;
+					Tiempo2=0;
+			
+				}
+				
+				
+				
+				
+				Tiempo=Tiempo+1*Time.deltaTime;
+				if(Tiempo>=1)
+				{
+					terminado=true;
+					Tiempo=0;
+					kameja=false;
+					salto=false;
+					adelante=false;
+					
+				}
+				
+				
+			
+				
+				
+				
+				x=transform.position.x;
+				y=transform.position.y;
+				
+				if(x>6)
+				{
+					transform.position=new Vector3(6,transform.position.y,0);
+				}
+				xg=positionenemy.transform.position.x;
+				dx=x-xg;
+				if (dx<4)
+				{
+					if(terminado &&  vaatras==false)
+					{
+				terminado=false;
+					if (controlador31.especial==false)
+					{
+					accion3=Random.value;
+						
+						
+						
+					if(accion3<=0.2)
+					{
+						animacion.SetBool("atras",true);
+					
+					}
+						if(accion3>0.2 && accion3<=0.4)
+					{
+						animacion.SetBool("especial",true);
+						concaido=true;
+						kamejaef=(GameObject)Instantiate(efectokameja,new Vector3(transform.position.x,transform.position.y,0f),golpebase.transform.rotation);	
+						especialef=(GameObject)Instantiate(efectoespecial,new Vector3(transform.position.x-2f,transform.position.y,-6),golpebase.transform.rotation);
+						especialef2=(GameObject)Instantiate(efectoespecial2,new Vector3(transform.position.x-2f,transform.position.y,-6),golpebase.transform.rotation);
+					}
+					
+					if (accion3>0.4&& accion3<=0.5)
+					{
+						animacion.SetBool("patadaabajo",true);
+						ataque=true;
+						controlador31.golpesimple=true;
+					}
+					
+					if(accion3>0.5&& accion3<=0.6)
+					{
+						animacion.SetBool("especial",true);
+						concaido=true;
+						kamejaef=(GameObject)Instantiate(efectokameja,new Vector3(transform.position.x,transform.position.y,0f),golpebase.transform.rotation);	
+						especialef=(GameObject)Instantiate(efectoespecial,new Vector3(transform.position.x-2f,transform.position.y,-6),golpebase.transform.rotation);
+						
+					}
+					
+					if(accion3>0.6&& accion3<=0.7)
+					{
+						animacion.SetBool("puño",true);
+						ataque=true;
+						controlador31.golpesimple=true;
+					}
+					
+					
+					if (accion3>0.7&& accion3<=0.8)
+					{
+						animacion.SetBool("patada",true);
+						ataque=true;
+					}
+					
+					
+					if (accion3>0.8&& accion3<=0.9)
+					{
+						animacion.SetBool("cubrir",true);
+						cubrio=true;
+					}
+					
+					
+					if (accion3>0.9&& accion3<=1f)
+					{
+						animacion.SetBool("patada",true);
+						ataque=true;
+						
+					}
+					}
+				
+				}
+				
+				
+			
+				
+				
+				
+				}
+				
+				
+				
+				if(dx>4f && vaatras==false)
+				{
+			accion4=Random.value;
+				
+				
+				
+				if (accion4<0.4f && kameja==false && limite==false)
+				{
+					animacion.SetBool("camina",true);
+					adelante=true;
+				}
+				
+				
+				
+				if (accion4>=0.4f && accion4<0.7f)
+				{
+					animacion.SetBool("camina",false);
+					animacion.SetBool("kameja",false);
+				}
+				
+				
+				if (accion4>=0.7f && accion4<=0.9f && kameja==false && adelante==false)
+				{
+					animacion.SetBool("kameja",true);
+					kameja=true;
+					kamejaef=(GameObject)Instantiate(efectokameja,new Vector3(transform.position.x,transform.position.y,0f),golpebase.transform.rotation);	
+					podert1=(GameObject)Instantiate(podert,new Vector3(transform.position.x-1f,transform.position.y+2.0f,0f),podertbase.transform.rotation);
+					podert1.rigidbody2D.AddForce (new Vector2(-500f,0));
+				}
+				
+				
+				
+				
+				
+				
+				
+				
+				}
+				
+				
+				
+				
+				
+				
+				
+				
+				
+				if (dx<3 && controlador31.especial==true && cubrio==false)
+				{
+					animacion.SetBool("noqueado",true);
+					controlador31.especial=false;
+			
+					vida=vida-2;
+				    vidaenemy.cadena=vida;
+					if (golpeefecto==false)
+							{
+								golper=(GameObject)Instantiate(golpe,new Vector3(transform.position.x,transform.position.y+2,-4),golpebase.transform.rotation);
+								golpeefecto=true;
+								golpedestruido=false;
+								
+							}
+					
+				}
+				
+				
+				
+				
+				
+			if(dx<2f&&controlador31.golpe==true)
+				{
+					
+					if (cubrio==false)
+						{
+							animacion.SetBool("golpeado",true);
+							vida=vida-1;
+				            vidaenemy.cadena=vida;
+						}
+					
+					if (golpeefecto==false)
+							{
+								golper=(GameObject)Instantiate(golpe,new Vector3(transform.position.x,transform.position.y+2,-4),golpebase.transform.rotation);
+								golpeefecto=true;
+								golpedestruido=false;
+								
+							}
+					controlador31.golpe=false;
+				}
+				
+				
+				
+				if(dx<2f &&controlador31.patadaabajo==true && cubrio==false)
+				{
+					
+					animacion.SetBool("golpeado",true);
+					vida=vida-6;
+				    vidaenemy.cadena=vida;
+					controlador31.patadaabajo=false;
+					if (golpeefecto==false)
+							{
+								golper=(GameObject)Instantiate(golpe,new Vector3(transform.position.x,transform.position.y+2,-4),golpebase.transform.rotation);
+								golpeefecto=true;
+								golpedestruido=false;
+								
+							}
+				}
+				
+				
+				
+			}
+			else
+			{
+				
+				animacion.SetBool("patada",false);
+				animacion.SetBool("noqueado",false);
+				animacion.SetBool("golpeado",false);
+				animacion.SetBool("brincar",false);
+				animacion.SetBool("cubrir",false);
+				animacion.SetBool("kameja",false);
+				animacion.SetBool("especial",false);
+				animacion.SetBool("patada",false);
+				animacion.SetBool("puño",false);
+				animacion.SetBool("patadaabajo",false);
+				animacion.SetBool("atras",false);
+				
+				animacion.SetBool("win",true);
+				
+				
+			}
+			
+		}
+		else
+		{
+			
+				animacion.SetBool("patada",false);
+				animacion.SetBool("noqueado",false);
+				animacion.SetBool("golpeado",false);
+				animacion.SetBool("brincar",false);
+				animacion.SetBool("cubrir",false);
+				animacion.SetBool("kameja",false);
+				animacion.SetBool("especial",false);
+				animacion.SetBool("patada",false);
+				animacion.SetBool("puño",false);
+				animacion.SetBool("patadaabajo",false);
+				animacion.SetBool("atras",false);
+			
+			animacion.SetBool("mareado",true);
+			controlador31.victoria=true;
+			Tiempo3=Tiempo3+1*Time.deltaTime;
+			if(Tiempo3>5f)
+			{
+				Application.LoadLevel(12);
+			}
+		}
+	
+	
+	}
+}
