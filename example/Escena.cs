@@ -118,15 +118,20 @@ public class Escena
 		foreach (MonoBehaviour script in scripts)
 			Llamar (script, "OnGUI");
 		foreach (GameObject objeto in vivos) {
+			Rigidbody2D cuerpo = objeto.rigidbody2D;
+			if (cuerpo == null)
+				continue;
 			Vector3 posicion = objeto.transform.position;
-			Vector2 velocidad = objeto.rigidbody2D == null ? new Vector2 () : objeto.rigidbody2D.velocity;
-			objeto.transform.position = new Vector3 (posicion.x + velocidad.x * Time.deltaTime, posicion.y + velocidad.y * Time.deltaTime, posicion.z);
+			objeto.transform.position = new Vector3 (posicion.x + cuerpo.velocity.x * Time.deltaTime, posicion.y + cuerpo.velocity.y * Time.deltaTime, posicion.z);
 		}
 		GameObject.escena.RemoveAll (objeto => objeto.destruido);
-		foreach (GameObject objeto in GameObject.escena.Where (objeto => objeto.GetComponent<Animator> () != null)) {
+		foreach (GameObject objeto in GameObject.escena) {
+			Animator animador = objeto.GetComponent<Animator> ();
+			if (animador == null || animador.parametros.Count == 0)
+				continue;
 			if (!animaciones.ContainsKey (objeto))
 				animaciones[objeto] = new SortedSet<string> ();
-			animaciones[objeto].UnionWith (objeto.GetComponent<Animator> ().parametros.Where (par => par.Value).Select (par => par.Key));
+			animaciones[objeto].UnionWith (animador.parametros.Where (par => par.Value).Select (par => par.Key));
 		}
 		terminada = Application.nivel >= 0 || Application.salir;
 	}

@@ -135,7 +135,11 @@ namespace UnityEngine
 
 		public T GetComponent<T> ()
 		{
-			return componentes.OfType<T> ().FirstOrDefault ();
+			foreach (Component componente in componentes) {
+				if (componente is T)
+					return (T)(object)componente;
+			}
+			return default(T);
 		}
 
 		public T[] GetComponents<T> ()

@@ -191,7 +191,7 @@ public class enemy: MonoBehaviour {
 														if (accion3 > 0.6 && accion3 <= 0.7) {
 																animacion.SetBool ("puño", true);
 																ataque = true;
-																controlador1.golpesimple = true;
+																controladorx.golpesimple = true;
 														}
 														if (accion3 > 0.7 && accion3 <= 0.8) {
 																animacion.SetBool ("patada", true);

@@ -291,7 +291,7 @@ private  Animator animacion;
 									
 									ataque = true;
 									
-									controlador1.golpesimple = true;
+									controladorx.golpesimple = true;
 									
 									
 									
