@@ -21,4 +21,10 @@ static class Prueba
 		UnityEngine.Random.InitState (1);
 		return new Escena (argumentos);
 	}
+
+	// The line that the example printed for an object.
+	public static string Linea (string pantalla, string nombre)
+	{
+		return pantalla.Split ('\n').First (linea => linea.StartsWith (nombre + "="));
+	}
 }
