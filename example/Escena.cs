@@ -32,7 +32,7 @@ public class Escena
 		foreach (string argumento in argumentos) {
 			string[] partes = argumento.Split ('@');
 			string[] nombre = partes[0].Split ('=');
-			float x = partes.Length > 1 ? float.Parse (partes[1], CultureInfo.InvariantCulture) : 0f;
+			float x = partes.Length > 1 ? Numero (partes[1]) : 0f;
 			GameObject objeto = Crear (nombre[0], new Vector3 (x, 0f, 0f));
 			if (nombre.Length > 1) {
 				Type tipo = typeof(vidaenemy).Assembly.GetType (nombre[1]);
@@ -42,7 +42,7 @@ public class Escena
 			}
 		}
 		foreach (MonoBehaviour script in scripts) {
-			foreach (FieldInfo campo in script.GetType ().GetFields ().Where (campo => campo.FieldType == typeof(GameObject) && !campo.IsStatic)) {
+			foreach (FieldInfo campo in script.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance).Where (campo => campo.FieldType == typeof(GameObject))) {
 				GameObject objeto = GameObject.Find (campo.Name) ?? Crear (campo.Name, new Vector3 (2f * fila++, -5f, 0f));
 				campo.SetValue (script, objeto);
 			}
