@@ -42,7 +42,7 @@ public class Reglas
 		string[] movimientos = { "ataque", "camina", "brinca", "atras", "patadaabajo2", "cubrir", "puñoarriba", "especial", "kameja" };
 
 		for (int i = 0; i < botones.Length; i++) {
-			Escena escena = Prueba.Escena ("warrior=controles", "Troll@3");
+			Escena escena = Prueba.Escena ("warrior=controles", "Troll");
 			string pantalla = escena.Ejecutar ("tap " + botones[i]);
 			Assert.Contains (movimientos[i], Prueba.Linea (pantalla, "warrior").Split (' '));
 			Assert.Equal (botones[i] == "botonpoder", pantalla.Contains ("poderk(Clone)"));
