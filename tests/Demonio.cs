@@ -18,6 +18,13 @@ public class Demonio
 		return pantalla;
 	}
 
+	// Taps botonataquee until the energy passes tope.
+	private static void Cargar (Escena escena, float tope)
+	{
+		for (int i = 0; i < 40 && energia1.cadena <= tope; i++)
+			escena.Ejecutar ("tap botonataquee");
+	}
+
 	[Fact]
 	public void LosBotonesJueganUnGolpeBajaLaVidaDelEnemigoYSolaLaIAGanaAlGuerrero ()
 	{
@@ -45,14 +52,12 @@ public class Demonio
 	public void ElPoderPideMasDeMilDeEnergiaYLaGasta ()
 	{
 		Escena escena = Escena ();
-		for (int i = 0; i < 20 && energia1.cadena <= 400; i++)
-			escena.Ejecutar ("tap botonataquee");
+		Cargar (escena, 400);
 		Assert.InRange (energia1.cadena, 600, 1000);
 
 		Assert.DoesNotContain ("poderk(Clone)", Tocar (escena, "botonpoder", 8));
 
-		for (int i = 0; i < 20 && energia1.cadena <= 1000; i++)
-			escena.Ejecutar ("tap botonataquee");
+		Cargar (escena, 1000);
 		float energia = energia1.cadena;
 		string pantalla = "";
 		for (int i = 0; i < 10 && !pantalla.Contains ("poderk(Clone)"); i++)
@@ -67,16 +72,14 @@ public class Demonio
 	public void PasadosLosCincoMilDeEnergiaElGuerreroEvolucionaYPeleaConElDemonio ()
 	{
 		Escena escena = Escena ();
-		for (int i = 0; i < 40 && energia1.cadena <= 4400; i++)
-			escena.Ejecutar ("tap botonataquee");
+		Cargar (escena, 4400);
 		Assert.InRange (energia1.cadena, 4500, 5000);
 
 		Tocar (escena, "botonevolucion", 8);
 		Assert.False (controlador1.evoluciono);
 		Assert.NotNull (GameObject.Find ("warrior"));
 
-		for (int i = 0; i < 10 && energia1.cadena <= 5000; i++)
-			escena.Ejecutar ("tap botonataquee");
+		Cargar (escena, 5000);
 		for (int i = 0; i < 10 && !controlador1.evoluciono; i++)
 			escena.Ejecutar ("tap botonevolucion");
 		string pantalla = escena.Ejecutar ("tap bpatadaabajo");
