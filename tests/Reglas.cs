@@ -15,7 +15,7 @@ public class Reglas
 		Escena escena = Prueba.Escena (nivel2);
 		string pantalla = "";
 
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < 5; i++)
 			pantalla = escena.Ejecutar ("tap " + boton);
 
 		Assert.Contains ("\"" + vida + "\"", Prueba.Linea (pantalla, "vida"));

@@ -223,6 +223,8 @@ public class controlador74 : MonoBehaviour {
 					cubrio=false;
 					salto=false;
 					golpesimple=false;
+					caido=false;
+					golpeadopoder=false;
 				}
 			}
 			else

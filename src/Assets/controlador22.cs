@@ -203,6 +203,8 @@ public class controlador22 : MonoBehaviour {
 								cubrio = false;
 								salto = false;
 								golpesimple = false;
+								caido = false;
+								golpeadopoder = false;
 							}
 				} else {
 					animacion.SetBool ("patada", false);

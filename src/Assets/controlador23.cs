@@ -205,6 +205,8 @@ public class controlador23 : MonoBehaviour {
 					cubrio = false;
 					salto = false;
 					golpesimple = false;
+					caido = false;
+					golpeadopoder = false;
 				}
 			} else {
 				animacion.SetBool ("patada", false);

@@ -197,6 +197,8 @@ public class controlador31 : MonoBehaviour {
 					cubrio = false;
 					salto = false;
 					golpesimple = false;
+					caido = false;
+					golpeadopoder = false;
 
 				}
 			} 

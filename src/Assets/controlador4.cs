@@ -192,6 +192,8 @@ tiempocaido=0.0f;
 			cubrio=false;
 			salto=false;
 			golpesimple=false;
+			caido=false;
+			golpeadopoder=false;
 		}
 	}else{
 		animacion.SetBool("patada",false);

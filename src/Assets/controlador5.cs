@@ -194,6 +194,8 @@ public class controlador5 : MonoBehaviour {
 					cubrio=false;
 					salto=false;
 					golpesimple=false;
+					caido=false;
+					golpeadopoder=false;
 				}
 			}else{
 				animacion.SetBool("patada",false);

@@ -196,6 +196,8 @@ public class controlador6 : MonoBehaviour {
 							cubrio=false;
 							salto=false;
 							golpesimple=false;
+							caido=false;
+							golpeadopoder=false;
 						}}
 					
 					else{

@@ -257,6 +257,8 @@ public static bool kameja1;
 				cubrio=false;
 				salto=false;
 				golpesimple=false;
+				caido=false;
+				golpeadopoder=false;
 			}
 				
 					}

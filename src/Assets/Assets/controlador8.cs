@@ -210,6 +210,8 @@ public class controlador8 : MonoBehaviour {
 					cubrio=false;
 					salto=false;
 					golpesimple=false;
+					caido=false;
+					golpeadopoder=false;
 				}
 			}
 			//verifica si no existe ningun juego y se cierran los objetos de accion

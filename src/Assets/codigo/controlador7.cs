@@ -258,6 +258,8 @@ public class controlador7 : MonoBehaviour {
 					cubrio=false;
 					salto=false;
 					golpesimple=false;
+					caido=false;
+					golpeadopoder=false;
 				}
 			}
 			

@@ -267,6 +267,8 @@ public class controlador70 : MonoBehaviour {
 					cubrio=false;
 					salto=false;
 					golpesimple=false;
+					caido=false;
+					golpeadopoder=false;
 				}
 			}
 			

@@ -324,6 +324,8 @@ public class controladorx : MonoBehaviour {
 									cubrio = false;
 									salto= false;
 									golpesimple=false;
+									caido=false;
+									golpeadopoder=false;
 								}
 			
 			}

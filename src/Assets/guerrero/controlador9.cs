@@ -247,6 +247,8 @@ public class controlador9 : MonoBehaviour {
 									cubrio = false;
 									salto= false;
 									golpesimple=false;
+									caido=false;
+									golpeadopoder=false;
 								}
 			
 			}

@@ -191,6 +191,8 @@ public class controlador10 : MonoBehaviour {
 			cubrio=false;
 			salto=false;
 			golpesimple=false;
+			caido=false;
+			golpeadopoder=false;
 			
 		 }
 			}else{

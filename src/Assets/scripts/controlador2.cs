@@ -205,6 +205,8 @@ public class controlador2 : MonoBehaviour {
 			cubrio=false;
 			salto=false;
 			golpesimple=false;
+			caido=false;
+			golpeadopoder=false;
 		 }
 
 			}else{

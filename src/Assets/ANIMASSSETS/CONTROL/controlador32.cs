@@ -185,7 +185,7 @@ public class controlador32 : MonoBehaviour {
 				}
 				Tiempo+=1f*Time.deltaTime;
 				if(Tiempo>=1f){
-						Tiempo=0;golpe=false;patadaabajo=false;cubrir=false;kameja1=false;especial=false;cubrio=false;salto=false;golpesimple=false;}
+						Tiempo=0;golpe=false;patadaabajo=false;cubrir=false;kameja1=false;especial=false;cubrio=false;salto=false;golpesimple=false;caido=false;golpeadopoder=false;}
 		}else{
 			animacion.SetBool("patada",false);
 			animacion.SetBool("evento",false);

@@ -236,6 +236,8 @@ public class controlador72 : MonoBehaviour
 		      cubrio = false;
 	          salto = false;
 			  golpesimple = false;
+			  caido = false;
+			  golpeadopoder = false;
 		  }
 	    }
 		 else

@@ -206,6 +206,8 @@ public class controlador51 : MonoBehaviour {
                     cubrio = false;
                     salto = false;
                     golpesimple = false;
+                    caido = false;
+                    golpeadopoder = false;
                 }
             }
             else
