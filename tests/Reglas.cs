@@ -21,6 +21,19 @@ public class Reglas
 		Assert.Contains ("\"" + vida + "\"", Prueba.Linea (pantalla, "vida"));
 	}
 
+	// A mouse click lasts one frame: the buttons are read in any frame until one is pressed, not only in the first
+	// frame after each 0.2 s pause.
+	[Fact]
+	public void UnClicEntreDosPausasJuegaSuMovimiento ()
+	{
+		Escena escena = Prueba.Escena (nivel2);
+		Vector3 boton = GameObject.Find ("bpatadaabajo").transform.position;
+
+		escena.Ejecutar ("wait 0.1");
+
+		Assert.Contains ("patadaabajo", Prueba.Linea (escena.Ejecutar ("click " + boton.x + " " + boton.y), "warrior").Split (' '));
+	}
+
 	[Fact]
 	public void ElPoderEsperaSuTiempoYVuelaHaciaElEnemigo ()
 	{

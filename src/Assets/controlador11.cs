@@ -392,8 +392,8 @@ public class controlador73 : MonoBehaviour {
 						}
 					}
 				}
+				tocada=true;
 			}
-			tocada=true;
 		}
 	}
 }

@@ -392,8 +392,8 @@ public class controlador74 : MonoBehaviour {
 						}
 					}
 				}
+				tocada=true;
 			}
-			tocada=true;
 		}
 	}
 }

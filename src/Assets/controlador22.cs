@@ -341,8 +341,8 @@ public class controlador22 : MonoBehaviour {
 										poder1 = (GameObject)Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation);
 										poder1.rigidbody2D.AddForce (new Vector2 (500, 0));
 								}
+								tocada = true;
 						}
-					tocada = true;
 		}
 		
 	}

@@ -303,8 +303,8 @@ public class controlador31 : MonoBehaviour {
 					poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x +2, transform.position.y +3, 0f), poderbase.transform.rotation);
 					poder1.rigidbody2D.AddForce(new Vector2(500f, 0));
 				}
+				tocada = true;
             }
-			tocada = true;
         }
 	}
 }

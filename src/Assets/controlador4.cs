@@ -315,8 +315,8 @@ public void tocandopantalla(){
 		}
 			
 			
+		tocada=true;
 		}
-	tocada=true;
 	}
 	}
 }

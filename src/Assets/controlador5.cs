@@ -320,8 +320,8 @@ public void tocandopantalla(){
 		}
 			
 			
+		tocada=true;
 		}
-	tocada=true;
 	}
 	}
 }

@@ -312,8 +312,8 @@ public class controlador6 : MonoBehaviour {
 					poder1=(GameObject)Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+3,0),poderbase.transform.rotation);
 					poder1.rigidbody2D.AddForce(new Vector2(500,0));
 				}
+				tocada=true;
 			}
-			tocada=true;
 		}
 	}
 }

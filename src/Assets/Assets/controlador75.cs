@@ -363,8 +363,8 @@ public class controlador75 : MonoBehaviour {
 					poder1=Instantiate(poderk,new Vector3(transform.position.x-2f,transform.position.y+2f,0f),poderbase.transform.rotation) as GameObject;
 					poder1.rigidbody2D.AddForce(new Vector2(200f,0f));
 				}
+				tocada=true;
 			}
-			tocada=true;
 		}
 	}
 

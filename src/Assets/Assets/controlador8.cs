@@ -335,8 +335,8 @@ public class controlador8 : MonoBehaviour {
 					poder1=Instantiate(poderk,new Vector3(transform.position.x+2f,transform.position.y+3f,0f),poderbase.transform.rotation) as GameObject;
 					poder1.rigidbody2D.AddForce(new Vector2(500f,0f));
 				}
+				tocada=true;
 			}
-			tocada=true;
 		}
 	}
 

@@ -430,8 +430,8 @@ public class controlador7 : MonoBehaviour {
 					
 					
 				}
+				tocada=true;
 			}
-			tocada=true;
 		}
 	}
 }

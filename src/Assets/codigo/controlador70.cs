@@ -478,8 +478,8 @@ public class controlador70 : MonoBehaviour {
 					
 					
 				}
+				tocada=true;
 			}
-			tocada=true;
 		}
 	}
 }

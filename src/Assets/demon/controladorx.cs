@@ -480,8 +480,8 @@ public class controladorx : MonoBehaviour {
 						energia=energia-1000;
 						energia1.cadena=energia;					
 					}
+					tocada=true;
 				}
-			tocada=true;
 			}
 	}
 }

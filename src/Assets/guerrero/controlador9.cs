@@ -396,8 +396,8 @@ public class controlador9 : MonoBehaviour {
 						
 						poder1.rigidbody2D.AddForce(new Vector2(500,0));
 					}
+					tocada=true;
 				}
-			tocada=true;
 		}
 	}
 }

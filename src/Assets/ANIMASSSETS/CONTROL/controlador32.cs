@@ -300,8 +300,8 @@ public class controlador32 : MonoBehaviour {
 												poder1.rigidbody2D.AddForce(new Vector2(500,0));
 										}
 								}
+								tocada=true;
 						}
 				}
-				tocada=true;
 		}
 }

@@ -301,8 +301,8 @@ public class controlador33 : MonoBehaviour {
 												poder1.rigidbody2D.AddForce(new Vector2(500,0));
 										}
 								}
+								tocada=true;
 						}
 				}
-				tocada=true;
 		}
 }

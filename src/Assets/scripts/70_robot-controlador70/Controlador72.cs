@@ -390,8 +390,8 @@ public class controlador72 : MonoBehaviour
 			 poder1 = (GameObject)Instantiate(poderk,new Vector3(transform.position.x,transform.position.y + 2,0),poderbase.transform.rotation);
 		     poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(200,0));
 	       }
+	       tocada = true;
 	    }
-		tocada = true;
 	    }
 	 }
 }

@@ -337,8 +337,8 @@ public class controlador51 : MonoBehaviour {
 					poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x -2, transform.position.y + 2, 0f), poderbase.transform.rotation);
                     poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(500f, 0f));
                 }
+                tocada = true;
             }
-            tocada = true;
         }
     }
 
