@@ -34,6 +34,21 @@ public class Reglas
 		Assert.Contains ("patadaabajo", Prueba.Linea (escena.Ejecutar ("click " + boton.x + " " + boton.y), "warrior").Split (' '));
 	}
 
+	// The sword's effect goes with the 0.2 s pause, and the next blow shows it again.
+	[Theory]
+	[InlineData ("warrior=controlador2", "enemy2=enemy2")]
+	[InlineData ("vampiro=controlador33", "enemy3=enemy33")]
+	public void LaEspadaSeVaYVuelveConElSiguienteGolpe (string jugador, string enemigo)
+	{
+		Escena escena = Prueba.Escena (jugador, enemigo);
+		Vector3 boton = GameObject.Find ("botoncubrir").transform.position;
+		string clic = "click " + boton.x + " " + boton.y;
+
+		Assert.Contains ("sespada(Clone)", escena.Ejecutar (clic));
+		Assert.DoesNotContain ("sespada(Clone)", escena.Ejecutar ("wait 0.5"));
+		Assert.Contains ("sespada(Clone)", escena.Ejecutar (clic));
+	}
+
 	[Fact]
 	public void ElPoderEsperaSuTiempoYVuelaHaciaElEnemigo ()
 	{

@@ -133,6 +133,7 @@ public class controlador74 : MonoBehaviour {
 			if(espadaefecto)
 			{
 				Destroy(psespada);
+				espadaefecto=false;
 				
 			}
 			animacion.SetBool("patada",false);

@@ -119,7 +119,7 @@ public class controlador32 : MonoBehaviour {
 								golpeefecto=false;
 						}
 						if(espadaefecto){
-								Destroy(psespada);}
+								Destroy(psespada);espadaefecto=false;}
 						animacion.SetBool("patada",false);
 						animacion.SetBool("evento",false);
 						animacion.SetBool("camina",false);

@@ -111,8 +111,7 @@ public class controlador33 : MonoBehaviour {
 								patadaabajo=true;
 								tiempopatada=0;animapatada=false;
 								
-						}if(espadaefecto){
-								Destroy(psespada);espadaefecto=false;}
+						}
 				}
 				Tiempo1+=1f*Time.deltaTime;
 				if(Tiempo1>0.2f){
@@ -121,6 +120,8 @@ public class controlador33 : MonoBehaviour {
 								golpedestruido=true;
 								golpeefecto=false;
 						}
+						if(espadaefecto){
+								Destroy(psespada);espadaefecto=false;}
 						animacion.SetBool("patada",false);
 						animacion.SetBool("evento",false);
 						animacion.SetBool("camina",false);

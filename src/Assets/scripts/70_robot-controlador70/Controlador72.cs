@@ -146,6 +146,7 @@ public class controlador72 : MonoBehaviour
 	   if(espadaefecto)
 	   {
 	     Destroy(psespada);
+	     espadaefecto = false;
 	   }
 	   animacion.SetBool("patada",false);
 	   animacion.SetBool("evento",false);
