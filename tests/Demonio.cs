@@ -44,6 +44,7 @@ public class Demonio
 		Assert.Contains ("enemy=enemy (1.00, -0.79)", pantalla);
 		pantalla = escena.Ejecutar ("wait 900");
 		Assert.Contains ("mareado", Prueba.Linea (pantalla, "warrior"));
+		Assert.Contains ("gkameja", Prueba.Linea (pantalla, "warrior"));
 		Assert.True (enemyt.victoria);
 		Assert.Equal (1, Application.nivel);
 	}
@@ -94,6 +95,7 @@ public class Demonio
 		Assert.StartsWith ("demon=enemyt (2.00, -0.79)", Prueba.Linea (pantalla, "demon"));
 		pantalla = escena.Ejecutar ("wait 900");
 		Assert.Contains ("mareado", Prueba.Linea (pantalla, "warriorx"));
+		Assert.Contains ("gkameja", Prueba.Linea (pantalla, "warriorx"));
 		Assert.Contains ("win", Prueba.Linea (pantalla, "demon"));
 		Assert.Equal (1, Application.nivel);
 	}

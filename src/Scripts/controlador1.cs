@@ -131,7 +131,7 @@ public static bool kameja1;
 			animacion.SetBool("kameja",false);
 			animacion.SetBool("golpeado",false);
 			animacion.SetBool("noqueado",false);
-			animacion.SetBool("gkameja",false);
+			animacion.SetBool("gkameja",true);
 			rigi=false;
 
 		}

@@ -169,7 +169,7 @@ public class controladorx : MonoBehaviour {
 				animacion.SetBool ("kameja",false);
 				animacion.SetBool ("golpeado", false);
 				animacion.SetBool ("noqueado", false);
-				animacion.SetBool ("gkameja", false);
+				animacion.SetBool ("gkameja", true);
 				rigi=false;
 
 				
