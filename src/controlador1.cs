@@ -321,53 +321,53 @@ public static bool kameja1;
 		if (toques > 0 || Input.GetMouseButtonDown(0)){
 		    Vector3 vec =  Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			Vector2 worldPoint = new Vector2(vec.x,vec.y );
-			bool boton1 = presionocubrir.OverlapPoint(worldPoint);
-			bool boton2 = presionocaminar.OverlapPoint(worldPoint);
-			bool boton3 = presionoevolucion.OverlapPoint(worldPoint);
-			bool boton4 = presionoatras.OverlapPoint (worldPoint);
-			bool boton5 = presionopatadabajo.OverlapPoint (worldPoint);
-			bool boton6 = presionobloquear.OverlapPoint (worldPoint);
-			bool boton7 = presionopuño.OverlapPoint (worldPoint);
-			bool boton8 = presionoataquee.OverlapPoint(worldPoint);
-			bool boton9 = presionopoder.OverlapPoint(worldPoint);
-			bool boton10 = presionoenergia.OverlapPoint(worldPoint);
-			if(boton10){
+			bool presionadocubrir = presionocubrir.OverlapPoint(worldPoint);
+			bool presionadocaminar = presionocaminar.OverlapPoint(worldPoint);
+			bool presionadoevolucion = presionoevolucion.OverlapPoint(worldPoint);
+			bool presionadoatras = presionoatras.OverlapPoint (worldPoint);
+			bool presionadopatadabajo = presionopatadabajo.OverlapPoint (worldPoint);
+			bool presionadobloquear = presionobloquear.OverlapPoint (worldPoint);
+			bool presionadopuño = presionopuño.OverlapPoint (worldPoint);
+			bool presionadoataque = presionoataquee.OverlapPoint(worldPoint);
+			bool presionadopoder = presionopoder.OverlapPoint(worldPoint);
+			bool presionadoenergia = presionoenergia.OverlapPoint(worldPoint);
+			if(presionadoenergia){
 				kamejaki=(GameObject)Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0f),poderbase.transform.rotation);
 
 			}
 			
-			if (boton1 && golpe==false){
+			if (presionadocubrir && golpe==false){
 				animacion.SetBool("especial",true);
 				vaespecial=true;
 				
 					}
-			if (boton2){
+			if (presionadocaminar){
 				animacion.SetBool("camina",true);
 					}
 
 
 			
-			if (boton4){
+			if (presionadoatras){
 				
 				animacion.SetBool("atras",true);
 				if (x < -6f) {
 				transform.position = new Vector3 (-6f, transform.position.y, 0);
 					}
 					}
-			if (boton5 && animacaido==false && patadaabajo==false){
+			if (presionadopatadabajo && animacaido==false && patadaabajo==false){
 				animacion.SetBool("patadaabajo",true);
 				patadaabajo=true;
 					}
-			if(boton6){
+			if(presionadobloquear){
 				animacion.SetBool("cubrir",true);
 				cubrir=true;
 				cubrio=true;
 					}
-			if(boton7 && animacaido==false  && golpe==false){
+			if(presionadopuño && animacaido==false  && golpe==false){
 				animacion.SetBool("puño",true);
 				animapatada=true;
 					}
-			if(boton8 && animacaido==false){
+			if(presionadoataque && animacaido==false){
 					if(kicargado==false){
 						especialki2=(GameObject)Instantiate(ki2,new Vector3(transform.position.x,transform.position.y,0f),poderbase.transform.rotation);
 					}
@@ -376,7 +376,7 @@ public static bool kameja1;
 				kicargado=true;
 					}
 
-			if(boton9 && animacaido==false  && energia>1000f && kameja1==false){
+			if(presionadopoder && animacaido==false  && energia>1000f && kameja1==false){
 				animacion.SetBool("kameja",true);
 				kameja1=true;
 				kamejaki=(GameObject)Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0f),poderbase.transform.rotation);
@@ -387,7 +387,7 @@ public static bool kameja1;
 					
 					}		
 
-			if(boton3 && animacaido==false  && energia>5000f){
+			if(presionadoevolucion && animacaido==false  && energia>5000f){
 				
 				evoluciono=true;
 				

@@ -246,35 +246,35 @@ public class controlador22 : MonoBehaviour {
 
 	public void tocandopantalla() {
 		if (tocada==false) {
-						var iCount123 = 0;
+						var touchCount = 0;
 						foreach (Touch touch in Input.touches) {
 
 								if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled) {
-										iCount123++;
+										touchCount++;
 								}
 						}
-						if (iCount123 > 0 || Input.GetMouseButtonDown (0)) {
+						if (touchCount > 0 || Input.GetMouseButtonDown (0)) {
 				
 								Vector3 touchPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
 								// Creamos un vector 2D en base a la posición del touch
 								Vector2 touchPos2D = new Vector2 (touchPos.x, touchPos.y);
-								bool tc = presionocubrir.OverlapPoint (touchPos2D);
-								bool tc1 = presionocaminar.OverlapPoint (touchPos2D);
-								bool tc2 = presionoatras.OverlapPoint (touchPos2D);
-								bool tc3 = presionopatadabajo.OverlapPoint (touchPos2D);
-								bool tc4 = presionobloquear.OverlapPoint (touchPos2D);
-								bool tc5 = presionopuño.OverlapPoint (touchPos2D);
-								bool tc6 = presionoataquee.OverlapPoint (touchPos2D);
-								bool tc7 = presionopoder.OverlapPoint (touchPos2D);
-								bool tc8 = presionoenergia.OverlapPoint (touchPos2D);
+								bool presionadocubrir = presionocubrir.OverlapPoint (touchPos2D);
+								bool presionadocaminar = presionocaminar.OverlapPoint (touchPos2D);
+								bool presionadoatras = presionoatras.OverlapPoint (touchPos2D);
+								bool presionadopatadabajo = presionopatadabajo.OverlapPoint (touchPos2D);
+								bool presionadobloquear = presionobloquear.OverlapPoint (touchPos2D);
+								bool presionadopuño = presionopuño.OverlapPoint (touchPos2D);
+								bool presionadoataque = presionoataquee.OverlapPoint (touchPos2D);
+								bool presionadopoder = presionopoder.OverlapPoint (touchPos2D);
+								bool presionadoenergia = presionoenergia.OverlapPoint (touchPos2D);
 								// Y comprobamos si el cuadrilátero contiene la posición del touch utilizando el método OverlapPoint
-								if (tc8) {
+								if (presionadoenergia) {
 										kamejaki = (GameObject)Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation);
 
 
 								}
-								if (tc) {
+								if (presionadocubrir) {
 					
 										if (golpe == false && animacaido == false) {
 												animacion.SetBool ("patada", true);
@@ -289,20 +289,20 @@ public class controlador22 : MonoBehaviour {
 					
 								}
 
-								if (tc1) {
+								if (presionadocaminar) {
 					
 										animacion.SetBool ("camina", true);
 
 								}
 
-								if (tc2) {
+								if (presionadoatras) {
 										animacion.SetBool ("atras", true);
 										if (x < -6) {
 												transform.position = new Vector3 (-6, transform.position.y, 0);
 										}
 								}
 
-								if (tc3 && animacaido == false && patadaabajo == false) {
+								if (presionadopatadabajo && animacaido == false && patadaabajo == false) {
 										animacion.SetBool ("patadaabajo", true);
 										patadaabajo = true;
 										if (espadaefecto == false) {
@@ -311,13 +311,13 @@ public class controlador22 : MonoBehaviour {
 										}
 								}
 					
-								if (tc4) {
+								if (presionadobloquear) {
 										animacion.SetBool ("cubrir", true);
 										cubrir = true;
 										cubrio = true;
 								}
 
-								if (tc5 && animacaido == false) {
+								if (presionadopuño && animacaido == false) {
 										if (golpe == false) {
 												animacion.SetBool ("puño", true);
 												animapatada = true;
@@ -328,13 +328,13 @@ public class controlador22 : MonoBehaviour {
 										}
 								}
 
-								if (tc6 && animacaido == false && golpe == false) {
+								if (presionadoataque && animacaido == false && golpe == false) {
 										animacion.SetBool ("especial", true);
 										especialki = (GameObject)Instantiate (especiales, new Vector3 (xg, transform.position.y + 5, 0), poderbase.transform.rotation);
 										vaespecial = true;
 								}
 
-								if (tc7 && animacaido == false && kameja1 == false) {
+								if (presionadopoder && animacaido == false && kameja1 == false) {
 										animacion.SetBool ("kameja", true);
 										kameja1 = true;
 										kamejaki = (GameObject)Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation);

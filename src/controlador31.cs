@@ -250,53 +250,53 @@ public class controlador31 : MonoBehaviour {
 			if (i > 0 || Input.GetMouseButtonDown (0)) {
 				Vector3 wp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				Vector2 touchPos = new Vector2 (wp.x, wp.y);
-				bool presionoC = presionocubrir.OverlapPoint (touchPos);
-				bool presionoC2 = presionocaminar.OverlapPoint (touchPos);
-				bool presionoC3 = presionoatras.OverlapPoint (touchPos);
-				bool presionoC4 = presionopatadabajo.OverlapPoint (touchPos);
-				bool presionoC5 = presionobloquear.OverlapPoint (touchPos);
-				bool presionoC6 = presionopuño.OverlapPoint (touchPos);
-				bool presionoC7 = presionoataquee.OverlapPoint (touchPos);
-				bool presionoC8 = presionopoder.OverlapPoint (touchPos);
-				bool presionoC9 = presionoenergia.OverlapPoint (touchPos);
-				if (presionoC9) {
+				bool presionadocubrir = presionocubrir.OverlapPoint (touchPos);
+				bool presionadocaminar = presionocaminar.OverlapPoint (touchPos);
+				bool presionadoatras = presionoatras.OverlapPoint (touchPos);
+				bool presionadopatadabajo = presionopatadabajo.OverlapPoint (touchPos);
+				bool presionadobloquear = presionobloquear.OverlapPoint (touchPos);
+				bool presionadopuño = presionopuño.OverlapPoint (touchPos);
+				bool presionadoataque = presionoataquee.OverlapPoint (touchPos);
+				bool presionadopoder = presionopoder.OverlapPoint (touchPos);
+				bool presionadoenergia = presionoenergia.OverlapPoint (touchPos);
+				if (presionadoenergia) {
 					kamejaki = (GameObject)Instantiate(kamejaes ,new Vector3(transform.position.x,transform.position.y,0f), poderbase.transform.rotation);
 				}
-				if (presionoC) {
+				if (presionadocubrir) {
 					if (!golpe&&!animacaido) {
 						animacion.SetBool ("patada", true);
 						golpe = true;
 					}
 				}
-				if (presionoC2) {
+				if (presionadocaminar) {
 					animacion.SetBool("camina",true);
 					}
-				if (presionoC3) {
+				if (presionadoatras) {
 					animacion.SetBool ("atras", true);
 					if(x < -6){
 						transform.position = new Vector3(-6,transform.position.y,0);
 					}
 				}
-				if (presionoC4&&!animacaido&&!patadaabajo) {
+				if (presionadopatadabajo&&!animacaido&&!patadaabajo) {
 					animacion.SetBool ("patadaabajo", true);
 					patadaabajo = true;
 				}
-				if (presionoC5) {
+				if (presionadobloquear) {
 					animacion.SetBool ("cubrir", true);
 					cubrir = true;
 					cubrio = true;
 				}
-				if (presionoC6&&!animacaido&&!golpe) {
+				if (presionadopuño&&!animacaido&&!golpe) {
 						animacion.SetBool ("puño", true);
 					    animapatada = true;
 					}
-                if (presionoC7&&!animacaido&&!golpe)
+                if (presionadoataque&&!animacaido&&!golpe)
                 {
                     animacion.SetBool("especial", true);
                     especialki = (GameObject)Instantiate(especiales, new Vector3(xg, transform.position.y+5, 0f), poderbase.transform.rotation);
                     vaespecial = true;
                 }
-				if (presionoC8&&!animacaido&&!kameja1) {
+				if (presionadopoder&&!animacaido&&!kameja1) {
 					animacion.SetBool ("kameja",true);
 					kameja1 = true;
 					kamejaki = (GameObject)Instantiate(kamejaes ,new Vector3(transform.position.x,transform.position.y,0f), poderbase.transform.rotation);

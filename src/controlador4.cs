@@ -250,64 +250,64 @@ public void tocandopantalla(){
 	if((totalfingers >0)||(Input.GetMouseButtonDown(0))){
 		Vector3 wp =Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		 Vector2 touchPos=new Vector2(wp.x,wp.y);
-		 bool presionouno=presionocubrir.OverlapPoint(touchPos);
-		 bool presionodos=presionocaminar.OverlapPoint(touchPos);
-		 bool presionotres=presionosaltar.OverlapPoint(touchPos);
-		 bool presionocuatro=presionoatras.OverlapPoint(touchPos);
-		 bool presionocinco=presionopatadabajo.OverlapPoint(touchPos);
-		 bool presionoseis=presionobloquear.OverlapPoint(touchPos);
-		 bool presionosiete=presionopuño.OverlapPoint(touchPos);
-		 bool presionoocho=presionoataquee.OverlapPoint(touchPos);
-		 bool presiononueve=presionopoder.OverlapPoint(touchPos);
+		 bool presionadocubrir=presionocubrir.OverlapPoint(touchPos);
+		 bool presionadocaminar=presionocaminar.OverlapPoint(touchPos);
+		 bool presionadosaltar=presionosaltar.OverlapPoint(touchPos);
+		 bool presionadoatras=presionoatras.OverlapPoint(touchPos);
+		 bool presionadopatadabajo=presionopatadabajo.OverlapPoint(touchPos);
+		 bool presionadobloquear=presionobloquear.OverlapPoint(touchPos);
+		 bool presionadopuño=presionopuño.OverlapPoint(touchPos);
+		 bool presionadoataque=presionoataquee.OverlapPoint(touchPos);
+		 bool presionadopoder=presionopoder.OverlapPoint(touchPos);
 
-		if((presionouno) && !golpe && !animacaido){
+		if((presionadocubrir) && !golpe && !animacaido){
 		 				animacion.SetBool("patada",true);
 						golpe=true;	
 			
 						
 		}
 		
-		 		if(presionodos){
+		 		if(presionadocaminar){
 			 			animacion.SetBool("camina",true);
 					
 		}
 		
-		if(presionotres){
+		if(presionadosaltar){
 		 			animacion.SetBool("brincar",true);
 			cubrio=true;
 			cubrir=true;
 		}
 	
-		if(presionocuatro){
+		if(presionadoatras){
 			animacion.SetBool("atras",true);			
 			if(x<-6){
 			transform.position=new Vector3(-6,transform.position.y,0);
 		}
 		}
 		
-		if(presionocinco && !animacaido && !patadaabajo){
+		if(presionadopatadabajo && !animacaido && !patadaabajo){
 			 			animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 		}
 		
-		if(presionoseis){
+		if(presionadobloquear){
 			 				animacion.SetBool("cubrir",true);
 					cubrir=true;
 					cubrio=true;
 		}
 		
-		if(presionosiete && !animacaido && !golpe){
+		if(presionadopuño && !animacaido && !golpe){
 			 			animacion.SetBool("puño",true);
 						animapatada=true;
 			
 						
 		}
 		
-		if(presionoocho && !animacaido && !golpe){
+		if(presionadoataque && !animacaido && !golpe){
  					animacion.SetBool("especial",true);
 			vaespecial=true;
 					}
-		if(presiononueve && !animacaido && !kameja1){
+		if(presionadopoder && !animacaido && !kameja1){
 			animacion.SetBool("kameja",true);
 			kameja1=true;
 					poder1=(GameObject)Instantiate(poderk,new Vector3(gameObject.transform.position.x+2,gameObject.transform.position.y+3,0),poderbase.transform.rotation);

@@ -253,58 +253,58 @@ public class controlador52 : MonoBehaviour {
 			{
 				Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition); 
 				Vector2 mousePos2D = new Vector2(worldPoint.x, worldPoint.y);
-				bool toco1=presionocubrir.OverlapPoint(mousePos2D);
-				bool toco2=presionocaminar.OverlapPoint(mousePos2D);
-				bool toco3=presionoatras.OverlapPoint(mousePos2D);
-				bool toco4=presionopatadabajo.OverlapPoint(mousePos2D);
-				bool toco5=presionobloquear.OverlapPoint(mousePos2D);
-				bool toco6=presionopuño.OverlapPoint(mousePos2D);
-				bool toco7=presionoataquee.OverlapPoint(mousePos2D);
-				bool toco8=presionopoder.OverlapPoint(mousePos2D);
-				bool toco9=presionoenergia.OverlapPoint(mousePos2D);
-				if (toco9){
+				bool presionadocubrir=presionocubrir.OverlapPoint(mousePos2D);
+				bool presionadocaminar=presionocaminar.OverlapPoint(mousePos2D);
+				bool presionadoatras=presionoatras.OverlapPoint(mousePos2D);
+				bool presionadopatadabajo=presionopatadabajo.OverlapPoint(mousePos2D);
+				bool presionadobloquear=presionobloquear.OverlapPoint(mousePos2D);
+				bool presionadopuño=presionopuño.OverlapPoint(mousePos2D);
+				bool presionadoataque=presionoataquee.OverlapPoint(mousePos2D);
+				bool presionadopoder=presionopoder.OverlapPoint(mousePos2D);
+				bool presionadoenergia=presionoenergia.OverlapPoint(mousePos2D);
+				if (presionadoenergia){
 					kamejaki= (GameObject)Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation);
 				}
 				
-				if (toco1 && !golpe && !animacaido){
+				if (presionadocubrir && !golpe && !animacaido){
 					animacion.SetBool("patada",true);
 					golpe=true;
 				}
-				if (toco2){
+				if (presionadocaminar){
 					animacion.SetBool("camina",true);
 				}
 				
-				if (toco3){
+				if (presionadoatras){
 					animacion.SetBool("atras",true);
 					if (x<-6){
 						transform.position=new Vector3(-6,transform.position.y,0);
 					}
 				}
 				
-				if (toco4 && !animacaido && !patadaabajo){
+				if (presionadopatadabajo && !animacaido && !patadaabajo){
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 				}
 				
-				if (toco5){
+				if (presionadobloquear){
 					animacion.SetBool("cubrir",true);
 					cubrir=true;
 					cubrio=true;
 				}
 				
-				if (toco6 && !animacaido && !golpe){
+				if (presionadopuño && !animacaido && !golpe){
 					animacion.SetBool("puño",true);
 					animapatada=true;
 				}
 				
-				if (toco7 && !animacaido && !golpe){
+				if (presionadoataque && !animacaido && !golpe){
 					
 					animacion.SetBool("especial",true);
 					especialki= (GameObject)Instantiate(especiales,new Vector3(xg,transform.position.y+5,0),poderbase.transform.rotation);
 					vaespecial=true;
 				}
 				
-				if (toco8 && !animacaido && !kameja1){
+				if (presionadopoder && !animacaido && !kameja1){
 					
 					animacion.SetBool("kameja",true);
 					kameja1=true;

@@ -394,10 +394,10 @@ public class controladorx : MonoBehaviour {
 					bool botonpuñoa = presionopuño.OverlapPoint(pos);
 					bool botonataquea = presionoataquee.OverlapPoint(pos);
 					bool botonpodera = presionopoder.OverlapPoint(pos);
-					bool botoneenergiaa = presionoenergia.OverlapPoint(pos);
+					bool botonenergiaa = presionoenergia.OverlapPoint(pos);
 				
 
-					if(botoneenergiaa)
+					if(botonenergiaa)
 					{
 						kamejaki = ((GameObject) Instantiate(kamejaes, new Vector3(this.transform.position.x,this.transform.position.y,0),poderbase.transform.rotation));
 					}

@@ -218,58 +218,58 @@ public class controles : MonoBehaviour {
 	if (toques > 0 || Input.GetMouseButtonDown(0)){
 	    Vector3 vec =  Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		Vector2 worldPoint = new Vector2(vec.x,vec.y );
-		bool boton1 = presionocubrir.OverlapPoint(worldPoint);
-		bool boton2 = presionocaminar.OverlapPoint(worldPoint);
-		bool boton3 = presionosaltar.OverlapPoint(worldPoint);
-		bool boton4 = presionoatras.OverlapPoint (worldPoint);
-		bool boton5 = presionopatadabajo.OverlapPoint (worldPoint);
-		bool boton6 = presionobloquear.OverlapPoint (worldPoint);
-		bool boton7 = presionopuño.OverlapPoint (worldPoint);
-		bool boton8 = presionoataquee.OverlapPoint(worldPoint);
-		bool boton9 = presionopoder.OverlapPoint(worldPoint);
+		bool presionadocubrir = presionocubrir.OverlapPoint(worldPoint);
+		bool presionadocaminar = presionocaminar.OverlapPoint(worldPoint);
+		bool presionadosaltar = presionosaltar.OverlapPoint(worldPoint);
+		bool presionadoatras = presionoatras.OverlapPoint (worldPoint);
+		bool presionadopatadabajo = presionopatadabajo.OverlapPoint (worldPoint);
+		bool presionadobloquear = presionobloquear.OverlapPoint (worldPoint);
+		bool presionadopuño = presionopuño.OverlapPoint (worldPoint);
+		bool presionadoataque = presionoataquee.OverlapPoint(worldPoint);
+		bool presionadopoder = presionopoder.OverlapPoint(worldPoint);
 		
 		
 		
-		if (boton1 && golpe==false){
+		if (presionadocubrir && golpe==false){
 			animacion.SetBool("ataque",true);
 			golpe=true;
 				}
-		if (boton2){
+		if (presionadocaminar){
 			animacion.SetBool("camina",true);
 				}
-		if (boton3){
+		if (presionadosaltar){
 			
 			animacion.SetBool("brinca",true);
 			salto=true;
 				}
 		
-		if (boton4){
+		if (presionadoatras){
 			
 			animacion.SetBool("atras",true);
 			if (x < -6f) {
 			transform.position = new Vector3 (-6f, transform.position.y, 0);
 				}
 				}
-		if (boton5 && patadaabajo==false){
+		if (presionadopatadabajo && patadaabajo==false){
 			animacion.SetBool("patadaabajo2",true);
 			patadaabajo=true;
 				}
-		if(boton6){
+		if(presionadobloquear){
 			animacion.SetBool("cubrir",true);
 			cubrir=true;
 			cubrio=true;
 				}
-		if(boton7 && golpe==false){
+		if(presionadopuño && golpe==false){
 			animacion.SetBool("puñoarriba",true);
 			patadaabajo=true;
 				}
-		if(boton8 && golpe==false){
+		if(presionadoataque && golpe==false){
 			animacion.SetBool("especial",true);
 			golpe=true;
 			especial=true;
 				}
 
-		if(boton9 && kameja1==false){
+		if(presionadopoder && kameja1==false){
 			animacion.SetBool("kameja",true);
 			kameja1=true;
 			poder1=(GameObject)Instantiate(poderk,new Vector3(transform.position.x+2f,transform.position.y+2f,0f),poderbase.transform.rotation);
