@@ -230,21 +230,21 @@ public class controlador32 : MonoBehaviour {
 		}
 		public void tocandopantalla(){
 				if(!tocada){
-						int esafingerCount = 0;
-						foreach (Touch teqs in Input.touches)
+						int fingerCount = 0;
+						foreach (Touch touch in Input.touches)
 						{
-								if (teqs.phase != TouchPhase.Canceled && teqs.phase != TouchPhase.Ended)
-										esafingerCount++;
+								if (touch.phase != TouchPhase.Canceled && touch.phase != TouchPhase.Ended)
+										fingerCount++;
 						}
-						if (esafingerCount > 0 || Input.GetMouseButtonDown(0))
+						if (fingerCount > 0 || Input.GetMouseButtonDown(0))
 						{
-								Vector3 dheq = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-								Vector2 dqrete = new Vector2(dheq.x, dheq.y);
-								if(presionoenergia.OverlapPoint(dqrete))
+								Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+								Vector2 touchPos = new Vector2(worldPoint.x, worldPoint.y);
+								if(presionoenergia.OverlapPoint(touchPos))
 								{
 										kamejaki=(GameObject)Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation);
 								}
-								if(presionocubrir.OverlapPoint(dqrete))
+								if(presionocubrir.OverlapPoint(touchPos))
 								{if(!golpe && !animacaido){
 												animacion.SetBool("patada",true);golpe=true;
 										}
@@ -252,18 +252,18 @@ public class controlador32 : MonoBehaviour {
 												psespada=(GameObject)Instantiate(sespada,new Vector3(transform.position.x+0.5f,transform.position.y+2,-6), egolperbase.transform.rotation);
 												espadaefecto=true;}
 								}
-								if(presionocaminar.OverlapPoint(dqrete))
+								if(presionocaminar.OverlapPoint(touchPos))
 								{
 										animacion.SetBool("camina",true);
 								}
-								if(presionoatras.OverlapPoint(dqrete))
+								if(presionoatras.OverlapPoint(touchPos))
 								{
 										animacion.SetBool("atras",true);
 										if(x<-6){
 												transform.position=new Vector3(-6,transform.position.y,0f);
 										}
 								}
-								if(presionopatadabajo.OverlapPoint(dqrete))
+								if(presionopatadabajo.OverlapPoint(touchPos))
 								{
 										if(!animacaido && !patadaabajo){
 												animacion.SetBool("patadaabajo",true);patadaabajo=true;if(!espadaefecto){
@@ -271,12 +271,12 @@ public class controlador32 : MonoBehaviour {
 														espadaefecto=true;
 														}}
 								}
-								if(presionobloquear.OverlapPoint(dqrete))
+								if(presionobloquear.OverlapPoint(touchPos))
 								{
 										animacion.SetBool("cubrir",true);cubrir=true;cubrio=true;
 
 								}
-								if(presionopuño.OverlapPoint(dqrete))
+								if(presionopuño.OverlapPoint(touchPos))
 								{if(!animacaido){
 												if(!golpe){
 														animacion.SetBool("puño",true);animapatada=true;}
@@ -285,14 +285,14 @@ public class controlador32 : MonoBehaviour {
 																espadaefecto=true; }
 								}
 								}
-								if(presionoataquee.OverlapPoint(dqrete))
+								if(presionoataquee.OverlapPoint(touchPos))
 								{if(!animacaido && !golpe){
 												animacion.SetBool("especial",true);
 												especialki=(GameObject)Instantiate(especiales,new Vector3(xg,transform.position.y+5,0), poderbase.transform.rotation);
 												vaespecial=true;
 										}
 								}
-								if(presionopoder.OverlapPoint(dqrete))
+								if(presionopoder.OverlapPoint(touchPos))
 								{if(!animacaido  && !kameja1){
 												animacion.SetBool("kameja",true);kameja1=true;
 												kamejaki=(GameObject)Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
