@@ -122,7 +122,7 @@ public static bool kameja1;
 			animacion.SetBool("patada",false);
 			animacion.SetBool("evento",false);
 			animacion.SetBool("camina",false);
-			animacion.SetBool("birncar",false);
+			animacion.SetBool("brincar",false);
 			animacion.SetBool("atras",false);
 			animacion.SetBool("patadaabajo",false);
 			animacion.SetBool("cubrir",false);
@@ -174,7 +174,7 @@ public static bool kameja1;
 			animacion.SetBool("patada",false);
 			animacion.SetBool("evento",false);
 			animacion.SetBool("camina",false);
-			animacion.SetBool("birncar",false);
+			animacion.SetBool("brincar",false);
 			animacion.SetBool("atras",false);
 			animacion.SetBool("patadaabajo",false);
 			animacion.SetBool("cubrir",false);
@@ -206,10 +206,10 @@ public static bool kameja1;
 				animacion.SetBool("golpeado",true);
 				golpeadopoder=false;
 				vida=vida-5;
-				vidacontroles.cadena=vida;
 					if(enemyt.transformado){
 						vida=vida-5;
 					}
+				vidacontroles.cadena=vida;
 					}
 			
 			if(caido && cubrio==false){

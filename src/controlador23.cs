@@ -117,11 +117,6 @@ public class controlador23 : MonoBehaviour {
 				tiempopatada = 0;
 				animapatada = false;
 			}
-			// COMBO PATEA
-			if (espadaefecto) {
-				Destroy (psespada);
-				espadaefecto=false;
-			}
 		}
 		
 		Tiempo1 = Tiempo1 + 1 * Time.deltaTime;
@@ -131,11 +126,15 @@ public class controlador23 : MonoBehaviour {
 				golpedestruido = true;
 				golpeefecto=false;
 			}
+			if (espadaefecto) {
+				Destroy (psespada);
+				espadaefecto=false;
+			}
 
 			animacion.SetBool ("patada", false);
 			animacion.SetBool ("evento", false);
 			animacion.SetBool ("camina", false);
-			animacion.SetBool ("birncar", false);
+			animacion.SetBool ("brincar", false);
 			animacion.SetBool ("atras", false);
 			animacion.SetBool ("patadaabajo", false);
 			animacion.SetBool ("cubrir", false);

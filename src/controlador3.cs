@@ -111,10 +111,6 @@ public class controlador3 : MonoBehaviour {
                 tiempopatada = 0f;
                 animapatada = false;
             }
-            if (espadaefecto) {
-                Destroy(psespada);
-                espadaefecto = false;
-            }
         }
         Tiempo1 = Tiempo1 + 1 * Time.deltaTime;
         if (Tiempo1 > 0.2f)
@@ -124,10 +120,14 @@ public class controlador3 : MonoBehaviour {
                 golpedestruido = true;
                 golpeefecto = false;
             }
+            if (espadaefecto) {
+                Destroy(psespada);
+                espadaefecto = false;
+            }
 			animacion.SetBool("patada",false);
 			animacion.SetBool("evento",false);
 			animacion.SetBool("camina",false);
-			animacion.SetBool("birncar",false);
+			animacion.SetBool("brincar",false);
 			animacion.SetBool("atras",false);
 			animacion.SetBool("patadaabajo",false);
 			animacion.SetBool("cubrir",false);

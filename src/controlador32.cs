@@ -123,7 +123,7 @@ public class controlador32 : MonoBehaviour {
 						animacion.SetBool("patada",false);
 						animacion.SetBool("evento",false);
 						animacion.SetBool("camina",false);
-						animacion.SetBool("birncar",false);
+						animacion.SetBool("brincar",false);
 						
 						animacion.SetBool("atras",false);
 						

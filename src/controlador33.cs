@@ -125,7 +125,7 @@ public class controlador33 : MonoBehaviour {
 						animacion.SetBool("patada",false);
 						animacion.SetBool("evento",false);
 						animacion.SetBool("camina",false);
-						animacion.SetBool("birncar",false);
+						animacion.SetBool("brincar",false);
 						
 						animacion.SetBool("atras",false);
 						

@@ -151,7 +151,7 @@ public class controlador72 : MonoBehaviour
 	   animacion.SetBool("patada",false);
 	   animacion.SetBool("evento",false);
 	   animacion.SetBool("camina",false);
-	   animacion.SetBool("birncar",false);
+	   animacion.SetBool("brincar",false);
 	   animacion.SetBool("atras",false);
 	   animacion.SetBool("patadaabajo",false);
 	   animacion.SetBool("cubrir",false);

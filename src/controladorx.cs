@@ -160,7 +160,7 @@ public class controladorx : MonoBehaviour {
 				animacion.SetBool ("patada", false);
 				animacion.SetBool ("evento", false);
 				animacion.SetBool ("camina", false);
-				animacion.SetBool ("birncar", false);
+				animacion.SetBool ("brincar", false);
 				animacion.SetBool ("atras", false);
 				animacion.SetBool ("patadaabajo", false);
 				animacion.SetBool ("cubrir", false);
@@ -228,7 +228,7 @@ public class controladorx : MonoBehaviour {
 				animacion.SetBool ("patada", false);
 					animacion.SetBool ("evento", false);
 					animacion.SetBool ("camina", false);
-					animacion.SetBool ("birncar", false);
+					animacion.SetBool ("brincar", false);
 					animacion.SetBool ("atras", false);
 					animacion.SetBool ("patadaabajo", false);
 					animacion.SetBool ("cubrir", false);
