@@ -170,6 +170,8 @@ public class enemy: MonoBehaviour {
 														accion3 = Random.value;
 														if (accion3 <= 0.2) {
 																animacion.SetBool ("atras", true);
+																vaatras = true;
+																tiempoatras = 0;
 														}
 														if (accion3 > 0.2 && accion3 <= 0.4) {
 																animacion.SetBool ("especial", true);
@@ -407,6 +409,8 @@ public class enemy: MonoBehaviour {
 						accion3 = Random.value;
 						if (accion3 <= 0.2) {
 							animacion.SetBool ("atras", true);
+							vaatras = true;
+							tiempoatras = 0;
 						}
 						if (accion3 > 0.2 && accion3 <= 0.4) {
 							animacion.SetBool ("especial", true);

@@ -224,6 +224,7 @@ public class enemy10 : MonoBehaviour {
                         {
                             animacion.SetBool("atras", true);
                             vaatras = true;
+                            tiempoatras = 0;
                         }
                         if (accion3 > 0.8 && accion3 <= 0.9)
                         {

@@ -198,6 +198,8 @@ public class enemy2 : MonoBehaviour
                         if (accion3 <= 0.2)
                         {
                             animacion.SetBool("atras", true);
+                            vaatras = true;
+                            tiempoatras = 0;
                         }
                         if (accion3 > 0.2 && accion3 <= 0.4)
                         {

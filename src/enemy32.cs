@@ -183,6 +183,8 @@ public class enemy32 : MonoBehaviour {
 				
 				if(accion3<=.2){
 					animacion.SetBool("atras",true);
+					vaatras=true;
+					tiempoatras=0;
 
 				}
 			if(accion3>.2 && accion3<=.4){

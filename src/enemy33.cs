@@ -181,6 +181,8 @@ public class enemy33 : MonoBehaviour {
 				
 				if(accion3<=.2){
 					animacion.SetBool("atras",true);
+					vaatras=true;
+					tiempoatras=0;
 					
 				}
 				if(accion3>.2 && accion3<=.4){

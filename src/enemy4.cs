@@ -184,6 +184,7 @@ public class enemy4 : MonoBehaviour {
 									if (accion3 > 0.7 && accion3 <= 0.8) {
 											animacion.SetBool ("atras", true);
 											vaatras = true;
+											tiempoatras = 0;
 									}
 									if (accion3 > 0.8 && accion3 <= 0.9) {
 											animacion.SetBool ("cubrir", true);

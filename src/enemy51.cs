@@ -164,6 +164,8 @@ public class enemy51 : MonoBehaviour {
 						
 						if (accion3 <= 0.2) {
 							animacion.SetBool ("atras", true);
+							vaatras=true;
+							tiempoatras=0;
 						}
 						if (accion3 > 0.2 && accion3 <= 0.4) {
 							animacion.SetBool ("especial", true);

@@ -176,6 +176,7 @@ private float tiempocaido;
 				if(accion3>0.7 && accion3<=0.8){
 					animacion.SetBool ("atras", true);
 					vaatras=true;
+					tiempoatras=0;
 				}
 				if(accion3>0.8 && accion3<=0.9){
 					animacion.SetBool ("cubrir", true);

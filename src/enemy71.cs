@@ -210,6 +210,8 @@ public class enemy71 : MonoBehaviour
 					if(accion3<=0.2)
 					{
 						animacion.SetBool("atras", true);
+						vaatras=true;
+						tiempoatras=0;
 					}
 					if(accion3>0.2 &&accion3 <= 0.4)
 					{
@@ -278,7 +280,7 @@ public class enemy71 : MonoBehaviour
 						animacion.SetBool("camina", false);
 						animacion.SetBool("kameja", false);
 					}
-					if(accion4>=0.7f&& accion<=0.9f&&kameja==false&&adelante==false)
+					if(accion4>=0.7f&& accion4<=0.9f&&kameja==false&&adelante==false)
 					{
 						animacion.SetBool("kameja", true);
 						kameja=true;

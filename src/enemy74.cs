@@ -258,6 +258,8 @@ public class enemy74 : MonoBehaviour {
 					if(accion3<=0.2)
 					{
 						animacion.SetBool("atras",true);
+						vaatras=true;
+						tiempoatras=0;
 					}
 					if(accion3>0.2&&accion3<=0.4)
 					{
@@ -328,7 +330,7 @@ public class enemy74 : MonoBehaviour {
 					animacion.SetBool("kameja",false);
 				}
 				
-				if(accion4>=0.7f&&accion<=0.9f)
+				if(accion4>=0.7f&&accion4<=0.9f)
 				{
 					
 					if(kameja==false&&adelante==false)

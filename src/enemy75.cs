@@ -286,6 +286,8 @@ public class enemy75 : MonoBehaviour {
 							
 							
 							animacion.SetBool("atras",true);
+							vaatras=true;
+							tiempoatras=0;
 						}
 						
 						

@@ -326,6 +326,7 @@ public class enemy8 : MonoBehaviour {
 							
 							animacion.SetBool("atras",true);
 							vaatras=true;
+							tiempoatras=0;
 						}
 						
 						

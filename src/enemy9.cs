@@ -225,6 +225,7 @@ public class enemy9 : MonoBehaviour {
                         {
                             animacion.SetBool("atras", true);
                             vaatras = true;
+                            tiempoatras = 0;
                         }
                         if (accion3 > 0.8 && accion3 <= 0.9)
                         {

@@ -241,6 +241,8 @@ private  Animator animacion;
 
 								{
 									animacion.SetBool("atras",true);
+									vaatras = true;
+									tiempoatras = 0;
 								}
 								
 								if (accion3 > 0.2&&accion3<=0.4)
@@ -489,7 +491,9 @@ private  Animator animacion;
 					Tiempo3=Tiempo3+1*Time.deltaTime;
 					
 					
-					Application.LoadLevel(2);
+					if(Tiempo3>2f){
+						Application.LoadLevel(2);
+					}
 					
 				}
 				
@@ -660,6 +664,8 @@ private  Animator animacion;
 
 								{
 									animacion.SetBool("atras",true);
+									vaatras = true;
+									tiempoatras = 0;
 								}
 								
 								if (accion3 > 0.2&&accion3<=0.4)
